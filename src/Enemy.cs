@@ -1,0 +1,931 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
+using Lean.Pool;
+
+/// <summary>
+/// Patrol and chase AI driven every frame from Update. Which waypoint group it uses depends on the
+/// object's tag: "Grunt" uses indices 16 to 23, "_GruntHP" uses 8 to 15, and any other tag uses 0
+/// to 7. NavTiranfrom must therefore be long enough for the group the tag selects.
+/// </summary>
+public class Enemy : MonoBehaviour
+{
+    
+    /// <summary>
+    /// Looked up once by name in Awake, so a scene object named exactly "Player" must exist before
+    /// any enemy wakes.
+    /// </summary>
+    private GameObject Player; 
+
+    private NavMeshAgent Enemys;//NavMeshAgent 导航网格代理
+
+    public Transform[] NavTiranfrom;//List导航点
+
+    private Animator EnemyAnim;//敌人Animator动画
+
+    /// <summary>
+    /// Player script whose Hps field the attack drains.
+    /// </summary>
+    private Moves moves;//玩家逻辑脚本
+    
+ 
+   //生命值
+    public int Hp = 3;
+    
+    /// <summary>
+    /// Set to true when the player enters chase range, but nothing in this class reads it back.
+    /// </summary>
+    private bool IsPlayer = false;
+    
+    /// <summary>
+    /// Group selector. It starts at 1 and is overwritten every frame from the tag, so a tag change
+    /// takes effect on the next frame.
+    /// </summary>
+    private int _Ipos = 1;//敌人循环控制
+
+    /// <summary>
+    /// Current waypoint for the "_GruntHP" group. It starts at 8 so the first frame already targets
+    /// that group.
+    /// </summary>
+    private int t = 8;//当前敌人位置
+
+    /// <summary>
+    /// Current waypoint for the "Grunt" group. It starts at 16 so the first frame already targets
+    /// that group.
+    /// </summary>
+    private int s = 16;//当前敌人位置
+
+    /// <summary>
+    /// Current waypoint for the default group. It starts at 0 because it is a field with no
+    /// initialiser.
+    /// </summary>
+    private int i;//当前敌人位置
+    
+    void Awake()
+    {
+        // NavMeshAgent and Animator must sit on the same GameObject as this script.
+        Enemys=GetComponent<NavMeshAgent>();//将敌人赋值给Enemys
+
+        EnemyAnim=GetComponent<Animator>();//将Animator给EnemyAnim;
+        
+        // Find runs only once here. Because pooled enemies are reused, it does not run again on
+        // respawn.
+        Player = GameObject.Find("Player");//找到玩家 附值给Player
+
+        //访问 玩家脚本
+        moves = Player.GetComponent<Moves>();
+
+    }
+    //敌人死亡倒下
+    IEnumerator EnemyIdei()
+    {
+        // "Run" and "Right" at -2 select the death pose. Throughout this class both parameters
+        // always get the same value: -2 death, -1 attack, 0 walk, 1 run.
+        EnemyAnim.SetFloat("Run",-2f);
+        EnemyAnim.SetFloat("Right",-2f);
+
+        // The 2 second wait lets the death pose play before the object leaves the scene.
+        yield return new WaitForSeconds(2f);
+      // This returns the object to the Lean Pool instead of destroying it. Hp and the waypoint
+      // indices are not reset here, so they carry over into the next spawn.
+      LeanPool.Despawn(this);//摧毁敌人
+    }
+
+    
+    
+    /// <summary>
+    /// Each frame runs in this order: pick the group from the tag, check for death, then attack,
+    /// chase or patrol. After patrolling, it rolls a new waypoint once the current one is reached.
+    /// </summary>
+    void Update()
+    {
+        // The tag checks run every frame, before the death check, so the group is chosen even on
+        // the frame the enemy dies.
+        if (transform.tag == "Grunt")//对Grunt标签敌人赋值
+        {
+            _Ipos = 3;
+        }
+
+        // If both tag checks could match, this later one would win, but a single tag can match
+        // only one.
+        if (transform.tag == "_GruntHP")//对_GruntHP标签敌人赋值
+        {
+            _Ipos = 2;
+        }
+
+        // The enemy is dead once Hp drops to zero or below. Returning here stops all movement,
+        // attacks and waypoint logic for this frame and every later frame.
+        if (Hp <= 0)
+        {
+          // StartCoroutine is called by string, so the name must match the EnemyIdei method
+          // exactly.
+          StartCoroutine("EnemyIdei");//执行调用
+          return;
+        }
+        
+    // All range tests below compare only x and z separately, so they form squares on the ground
+    // and ignore height. For example, dx = 2 and dz = 2 counts as "within 2.1" even though the
+    // true distance is about 2.83.
+    switch (_Ipos)
+    {
+        // Default group. The player is attacked inside the 2.1 square, chased inside the 8 square,
+        // and otherwise the enemy patrols waypoints 0 to 7.
+        case 1://当玩家进入敌人检查范围4f时
+        //区域4f敌人倒地被消灭
+            if (Player.transform.position.x - transform.position.x < 2.1f && 
+                Player.transform.position.x - transform.position.x > -2.1f &&
+                Player.transform.position.z - transform.position.z < 2.1f && 
+                Player.transform.position.z - transform.position.z > -2.1f)
+            {
+                //玩家 碰撞失效
+                Player.GetComponent<Rigidbody>().isKinematic = true;
+               //敌人设置 目的地 为玩家位置
+                Enemys.destination = Player.transform.position;
+                //Animator 里面的 动画参数 Idle播放 怪物 站在原地举起双手攻击
+                EnemyAnim.SetFloat("Run",-1);
+                // This branch has no return, so the waypoint arrival check below still runs in the
+                // same frame and may set a waypoint as the destination.
+                EnemyAnim.SetFloat("Right",-1);
+                // Damage is 0.01 per frame, so it depends on frame rate. At 60 fps that is 0.6 per
+                // second; at 30 fps it is 0.3.
+                moves.Hps -= 0.01f;
+                
+            }else
+            //在4-8范围区域时 追踪玩家状态
+            if (Player.transform.position.x - transform.position.x < 8f &&
+                Player.transform.position.x - transform.position.x > -8f &&
+                Player.transform.position.z - transform.position.z < 8f && 
+                Player.transform.position.z - transform.position.z > -8f)
+            {
+                //发现玩家为true 追踪玩家
+                IsPlayer = true;
+                //播放Blend Tree
+                EnemyAnim.SetFloat("Run",1);
+                // Run blend values while chasing.
+                EnemyAnim.SetFloat("Right",1);
+                //跑向目的地 玩家位置
+                Enemys.destination = Player.transform.position;
+                //速度加快
+                Enemys.speed = 4f;
+                // Returning here skips the waypoint arrival check, so the enemy never rolls a new
+                // waypoint while it is chasing.
+                return;
+            }
+            else//敌人不追踪
+            {
+                // In this group the player's Rigidbody goes back to non-kinematic only in the
+                // patrol branch. The attack branch above is the one that sets it kinematic.
+                Player.GetComponent<Rigidbody>().isKinematic = false;
+                //敌人去往自己的目的地（NavTiranfrom）
+                Enemys.destination = NavTiranfrom[i].transform.position;
+                // Patrol speed 2.5 versus chase speed 4. Both are set every frame, so Inspector
+                // values for speed are overwritten.
+                Enemys.speed = 2.5f;
+                EnemyAnim.SetFloat("Run",0);
+                EnemyAnim.SetFloat("Right",0);
+            }
+        
+            //入股碰撞范围为4f时
+            if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+            {
+                //随机在组里转换位置循环
+                i = Random.Range(0, 8);
+                // Random.Range with integers excludes the upper bound, so the result is already 0
+                // to 7 and this clamp only guards the top index.
+                if (i>=7)
+                {
+                    i = 7;
+                }
+                // Each case sends the agent to the newly rolled waypoint and sets the walk values.
+                switch (i)
+                {
+                    case 0:
+                        Enemys.destination = NavTiranfrom[0].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                       // This runs only when the player is outside the 8 square on at least one
+                       // axis.
+                       if (Player.transform.position.x - transform.position.x >= 8f ||
+                           Player.transform.position.x - transform.position.x <= -8f ||
+                           Player.transform.position.z - transform.position.z >= 8f ||
+                           Player.transform.position.z - transform.position.z <= -8f)
+                       {
+                           // If the newly rolled waypoint is also already within reach, the enemy
+                           // rolls once more so it doesn't settle on a point it is standing on.
+                           if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                               && NavTiranfrom[1].transform.position.x - transform.position.x > -2.1f
+                               && NavTiranfrom[1].transform.position.z - transform.position.z < 2.1f
+                               && NavTiranfrom[1].transform.position.z - transform.position.z > -2.1f)
+                           {
+                               // This roll is not followed by another destination assignment. The
+                               // new index takes effect through the patrol branch on the next
+                               // frame.
+                               i = Random.Range(0, 8);
+                               if (i >= 7)
+                               {
+                                   i = 7;
+                               }
+                           }
+ 
+                       }
+ 
+                        break;
+                    // Same as case 0 for waypoint 1.
+                    case 1:
+                        Enemys.destination = NavTiranfrom[1].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f||
+                            Player.transform.position.x - transform.position.x <= -8f||
+                            Player.transform.position.z - transform.position.z >= 8f||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            // This reroll tests the waypoint just picked against the enemy's
+                            // current position.
+                            if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                i = Random.Range(0, 8);
+                                if (i >= 7)
+                                {
+                                    i = 7;
+                                }
+                            }
+                        }
+                        break;
+                        // Same pattern for waypoint 2.
+                        case 2:
+                            Enemys.destination = NavTiranfrom[2].transform.position;
+                            EnemyAnim.SetFloat("Run",0);
+                            EnemyAnim.SetFloat("Right",0);
+
+                           if (Player.transform.position.x - transform.position.x >= 8f ||
+                               Player.transform.position.x - transform.position.x <= -8f ||
+                               Player.transform.position.z - transform.position.z >= 8f ||
+                               Player.transform.position.z - transform.position.z <= -8f)
+                           {
+                               if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                                   && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                                   && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                                   && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                               {
+                                   i = Random.Range(0, 8);
+                                   if (i >= 7)
+                                   {
+                                       i = 7;
+                                   }
+                               }
+ 
+                           }
+                            break;
+                        // Same pattern for waypoint 3.
+                        case 3:
+                            Enemys.destination = NavTiranfrom[3].transform.position;
+                            EnemyAnim.SetFloat("Run",0);
+                            EnemyAnim.SetFloat("Right",0);
+
+                            if (Player.transform.position.x - transform.position.x >= 8f ||
+                                Player.transform.position.x - transform.position.x <= -8f ||
+                                Player.transform.position.z - transform.position.z >= 8f ||
+                                Player.transform.position.z - transform.position.z <= -8f)
+                            {
+                                if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                                    && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                                    && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                                    && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                                {
+                                    i = Random.Range(0, 8);
+                                    if (i >= 7)
+                                    {
+                                        i = 7;
+                                    }
+                                }
+ 
+                            }
+                            break;
+                        // Same pattern for waypoint 4.
+                        case 4:
+                            Enemys.destination = NavTiranfrom[4].transform.position;
+                            EnemyAnim.SetFloat("Run",0);
+                            EnemyAnim.SetFloat("Right",0);
+
+                            if (Player.transform.position.x - transform.position.x >= 8f ||
+                                Player.transform.position.x - transform.position.x <= -8f ||
+                                Player.transform.position.z - transform.position.z >= 8f ||
+                                Player.transform.position.z - transform.position.z <= -8f)
+                            {
+                                if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                                    && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                                    && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                                    && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                                    {
+                                    // With an upper bound of 7, this roll yields 0 to 6, so the
+                                    // clamp below never changes the value.
+                                    i = Random.Range(0, 7);
+                                    if (i >= 7)
+                                    {
+                                        i = 7;
+                                    }
+                                    }
+                            }
+                            break;
+                        // Same pattern for waypoint 5.
+                        case 5:
+                            Enemys.destination = NavTiranfrom[5].transform.position;
+                            EnemyAnim.SetFloat("Run",0);
+                            EnemyAnim.SetFloat("Right",0);
+
+                           if (Player.transform.position.x - transform.position.x >= 8f ||
+                               Player.transform.position.x - transform.position.x <= -8f ||
+                               Player.transform.position.z - transform.position.z >= 8f ||
+                               Player.transform.position.z - transform.position.z <= -8f)
+                           {
+                               if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                                   && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                                   && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                                   && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                               {
+                                   i = Random.Range(0, 8);
+                                   if (i >= 7)
+                                   {
+                                       i = 7;
+                                   }
+                               }
+                           }
+                            break;
+                        // Same pattern for waypoint 6.
+                        case 6:
+                            Enemys.destination = NavTiranfrom[6].transform.position;
+                            EnemyAnim.SetFloat("Run",0);
+                            EnemyAnim.SetFloat("Right",0);
+
+                           if (Player.transform.position.x - transform.position.x >= 8f ||
+                               Player.transform.position.x - transform.position.x <= -8f ||
+                               Player.transform.position.z - transform.position.z >= 8f ||
+                               Player.transform.position.z - transform.position.z <= -8f)
+                           {
+                               if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                                   && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                                   && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                                   && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                               {
+                                   i = Random.Range(0, 8);
+                                   if (i >= 7)
+                                   {
+                                       i = 7;
+                                   }
+                               }
+                           }
+                            break;
+                        // Same pattern for waypoint 7.
+                        case 7:
+                            Enemys.destination = NavTiranfrom[7].transform.position;
+                            EnemyAnim.SetFloat("Run",0);
+                            EnemyAnim.SetFloat("Right",0);
+
+                            if (Player.transform.position.x - transform.position.x >= 8f ||
+                                Player.transform.position.x - transform.position.x <= -8f ||
+                                Player.transform.position.z - transform.position.z >= 8f ||
+                                Player.transform.position.z - transform.position.z <= -8f)
+                            {
+                                if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
+                                    && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                                    && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                                    && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                                {
+                                    i = Random.Range(0, 8);
+                                    if (i >= 7)
+                                    {
+                                        i = 7;
+                                    }
+                                }
+                            }
+                            break;
+                            
+                }
+            }
+            // Ends the default group. The waypoint index is kept for the next frame.
+            break;
+        // "_GruntHP" group. It behaves like the default group but patrols waypoints 8 to 15
+        // through t.
+        case 2:
+            if (Player.transform.position.x - transform.position.x < 2.1f &&
+                Player.transform.position.x - transform.position.x > -2.1f &&
+                Player.transform.position.z - transform.position.z < 2.1f && 
+                Player.transform.position.z - transform.position.z > -2.1f)
+            {
+                // Unlike the default group, this attack does not touch the player's Rigidbody.
+                Enemys.destination = Player.transform.position;
+                //播放动画
+                EnemyAnim.SetFloat("Run",-1);
+                EnemyAnim.SetFloat("Right",-1);
+                //玩家受伤
+                moves.Hps -= 0.01f;
+                
+            }else
+            //在4-8范围区域时 追踪玩家状态
+            if (Player.transform.position.x - transform.position.x < 8f &&
+                Player.transform.position.x - transform.position.x > -8f &&
+                Player.transform.position.z - transform.position.z < 8f && 
+                Player.transform.position.z - transform.position.z > -8f)
+            {
+                //发现玩家为true 追踪玩家
+                IsPlayer = true;
+                //播放Blend Tree
+                EnemyAnim.SetFloat("Run",1);
+                EnemyAnim.SetFloat("Right",1);
+                //跑向目的地 玩家位置
+                Enemys.destination = Player.transform.position;
+                //速度加快
+                Enemys.speed = 4f;
+                // As in the default group, returning here skips the arrival check while chasing.
+                return;
+            }
+            else//敌人不追踪
+            {
+                //敌人去往自己的目的地（NavTiranfrom）
+                Enemys.destination = NavTiranfrom[t].transform.position;
+                // Patrol speed for this group.
+                Enemys.speed = 2.5f;
+                EnemyAnim.SetFloat("Run",0);
+                EnemyAnim.SetFloat("Right",0);
+            }
+        
+            //入股碰撞范围为4f时
+            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+            {
+                //随机在组里转换位置循环
+                t = Random.Range(8, 16);
+                // Random.Range(8, 16) yields 8 to 15, so t stays inside this group's cases.
+                if (t>=15)
+                {
+                    t = 15;
+                }
+                // The cases for 8 to 15 are identical apart from the index they read.
+                switch (t)
+                {
+                    // Walks to the rolled waypoint and rerolls it if the player is far away and
+                    // the waypoint is already within 2.1.
+                    case 8:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                // The new t is used as the destination from the next frame on.
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+ 
+                        }
+                        break;
+                    // Same pattern for waypoint 9.
+                    case 9:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 10.
+                    case 10:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+ 
+                        }
+                        break;
+                    // Same pattern for waypoint 11.
+                    case 11:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+ 
+                        }
+                        break;
+                    // Same pattern for waypoint 12.
+                    case 12:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+ 
+                        }
+                        break;
+                    // Same pattern for waypoint 13.
+                    case 13:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 14.
+                    case 14:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+ 
+                        }
+                            
+                        break;
+                    // Same pattern for waypoint 15.
+                    case 15:
+                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if (Player.transform.position.x - transform.position.x >= 8f ||
+                            Player.transform.position.x - transform.position.x <= -8f ||
+                            Player.transform.position.z - transform.position.z >= 8f ||
+                            Player.transform.position.z - transform.position.z <= -8f)
+                        {
+                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            {
+                                t = Random.Range(8, 16);
+                                if (t >= 15)
+                                {
+                                    t = 15;
+                                }
+                            }
+
+
+                        }
+                        break;
+                }
+            }
+            // Ends the "_GruntHP" group.
+            break;
+        // "Grunt" group. It patrols through s, which starts at 16.
+        case 3:
+            if (Player.transform.position.x - transform.position.x < 2.1f &&
+                Player.transform.position.x - transform.position.x > -2.1f &&
+                Player.transform.position.z - transform.position.z < 2.1f && 
+                Player.transform.position.z - transform.position.z > -2.1f)
+            {
+                // This attack also leaves the player's Rigidbody unchanged.
+                Enemys.destination = Player.transform.position;
+                EnemyAnim.SetFloat("Run",-1);
+                EnemyAnim.SetFloat("Right",-1);
+                // Same 0.01 per frame drain as the other groups.
+                moves.Hps -= 0.01f;
+                
+            }else
+            //在4-8范围区域时 追踪玩家状态
+            if (Player.transform.position.x - transform.position.x < 8f &&
+                Player.transform.position.x - transform.position.x > -8f &&
+                Player.transform.position.z - transform.position.z < 8f && 
+                Player.transform.position.z - transform.position.z > -8f)
+            {
+                //发现玩家为true 追踪玩家
+                IsPlayer = true;
+                //播放Blend Tree
+                EnemyAnim.SetFloat("Run",1);
+                EnemyAnim.SetFloat("Right",1);
+                //跑向目的地 玩家位置
+                Enemys.destination = Player.transform.position;
+                //速度加快
+                Enemys.speed = 4f;
+                // Chasing skips the arrival check here too.
+                return;
+            }
+            else//敌人不追踪
+            {
+                //敌人去往自己的目的地（NavTiranfrom）
+                Enemys.destination = NavTiranfrom[s].transform.position;
+                // Patrol speed for this group.
+                Enemys.speed = 2.5f;
+                EnemyAnim.SetFloat("Run",0);
+                EnemyAnim.SetFloat("Right",0);
+            }
+        
+            //入股碰撞范围为4f时
+            if (NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f
+                && NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f
+                && NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f
+                && NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+            {
+                //随机在组里转换位置循环
+                s = Random.Range(15, 24);
+                // Random.Range(15, 24) yields 15 to 23. The switch below has cases only for 16 to
+                // 23.
+                if (s>=23)
+                {
+                    s = 23;
+                }
+                // The cases below join the player-far test and the waypoint-near test in a single
+                // condition. The result is the same as the nested ifs used in the other groups.
+                switch (s)
+                {
+                    // Walks to waypoint 16 and rerolls it when the player is outside the 8 square
+                    // and the waypoint is already within 2.1.
+                    case 16:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            // The rerolled s is used from the next frame on through the patrol
+                            // branch.
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 17.
+                    case 17:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 18.
+                    case 18:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 19.
+                    case 19:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 20.
+                    case 20:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 21.
+                    case 21:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 22.
+                    case 22:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                    // Same pattern for waypoint 23.
+                    case 23:
+                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAnim.SetFloat("Run",0);
+                        EnemyAnim.SetFloat("Right",0);
+
+                        if ((Player.transform.position.x - transform.position.x >= 8f ||
+                             Player.transform.position.x - transform.position.x <= -8f ||
+                             Player.transform.position.z - transform.position.z >= 8f ||
+                             Player.transform.position.z - transform.position.z <= -8f) &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                        {
+                            s = Random.Range(15, 24);
+                            if (s >= 23)
+                            {
+                                s = 23;
+                            }
+                        }
+                        break;
+                }
+            }
+            // Ends the "Grunt" group. Any _Ipos value other than 1, 2 or 3 would fall through the
+            // switch and do nothing.
+            break;
+    }
+    }
+}
