@@ -218,9 +218,9 @@ public class Enemy : MonoBehaviour
                            // If the newly rolled waypoint is also already within reach, the enemy
                            // rolls once more so it doesn't settle on a point it is standing on.
                            if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                               && NavTiranfrom[1].transform.position.x - transform.position.x > -2.1f
-                               && NavTiranfrom[1].transform.position.z - transform.position.z < 2.1f
-                               && NavTiranfrom[1].transform.position.z - transform.position.z > -2.1f)
+                               && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
+                               && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
+                               && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
                            {
                                // This roll is not followed by another destination assignment. The
                                // new index takes effect through the patrol branch on the next
@@ -731,9 +731,8 @@ public class Enemy : MonoBehaviour
                 && NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
             {
                 //随机在组里转换位置循环
-                s = Random.Range(15, 24);
-                // Random.Range(15, 24) yields 15 to 23. The switch below has cases only for 16 to
-                // 23.
+                s = Random.Range(16, 24);
+                // Random.Range(16, 24) yields 16 to 23, the cases of the switch below.
                 if (s>=23)
                 {
                     s = 23;
@@ -760,7 +759,7 @@ public class Enemy : MonoBehaviour
                         {
                             // The rerolled s is used from the next frame on through the patrol
                             // branch.
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
@@ -782,7 +781,7 @@ public class Enemy : MonoBehaviour
                              NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
                              NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
@@ -804,7 +803,7 @@ public class Enemy : MonoBehaviour
                              NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
                              NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
@@ -826,7 +825,7 @@ public class Enemy : MonoBehaviour
                              NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
                              NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
@@ -848,7 +847,7 @@ public class Enemy : MonoBehaviour
                              NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
                              NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
@@ -870,7 +869,7 @@ public class Enemy : MonoBehaviour
                              NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
                              NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
@@ -892,7 +891,7 @@ public class Enemy : MonoBehaviour
                              NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
                              NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
@@ -914,7 +913,7 @@ public class Enemy : MonoBehaviour
                              NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
                              NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(15, 24);
+                            s = Random.Range(16, 24);
                             if (s >= 23)
                             {
                                 s = 23;
