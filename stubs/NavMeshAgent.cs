@@ -29,14 +29,15 @@ namespace UnityEngine.AI
         private void Update()
         {
             Vector3 from = transform.position;
-            float dx = destination.x - from.x;
-            float dy = destination.y - from.y;
-            float dz = destination.z - from.z;
+            Vector3 to = destination;
+            float dx = to.x - from.x;
+            float dy = to.y - from.y;
+            float dz = to.z - from.z;
             float distance = MathF.Sqrt(dx * dx + dy * dy + dz * dz);
             float step = speed * Engine.deltaTime;
             if (distance <= step)
             {
-                transform.position = destination;
+                transform.position = to;
                 return;
             }
             transform.position = new Vector3(from.x + dx / distance * step, from.y + dy / distance * step,

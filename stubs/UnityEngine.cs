@@ -104,9 +104,16 @@ namespace UnityEngine
         /// </summary>
         internal void Send(string message)
         {
-            MethodInfo method = GetType().GetMethod(message,
+            FindMethod(message)?.Invoke(this, null);
+        }
+
+        /// <summary>
+        /// This script's method of that name with no parameters, private ones included; null if none.
+        /// </summary>
+        internal MethodInfo FindMethod(string name)
+        {
+            return GetType().GetMethod(name,
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
-            method?.Invoke(this, null);
         }
     }
 
@@ -122,9 +129,7 @@ namespace UnityEngine
         /// </summary>
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName,
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
-            Coroutine coroutine = new Coroutine(this, (IEnumerator)method.Invoke(this, null));
+            Coroutine coroutine = new Coroutine(this, (IEnumerator)FindMethod(methodName).Invoke(this, null));
             coroutine.Step();
             return coroutine;
         }
