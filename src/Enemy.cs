@@ -144,12 +144,13 @@ public class Enemy : MonoBehaviour
                 Enemys.destination = Player.transform.position;
                 //Animator 里面的 动画参数 Idle播放 怪物 站在原地举起双手攻击
                 EnemyAnim.SetFloat("Run",-1);
-                // This branch has no return, so the waypoint arrival check below still runs in the
-                // same frame and may set a waypoint as the destination.
+                // Like the chase branch, this one returns, so the waypoint arrival check below
+                // can't replace the attack's destination and pose in the same frame.
                 EnemyAnim.SetFloat("Right",-1);
                 // Damage is 0.01 per frame, so it depends on frame rate. At 60 fps that is 0.6 per
                 // second; at 30 fps it is 0.3.
                 moves.Hps -= 0.01f;
+                return;
                 
             }else
             //在4-8范围区域时 追踪玩家状态
@@ -327,9 +328,8 @@ public class Enemy : MonoBehaviour
                                     && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
                                     && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
                                     {
-                                    // With an upper bound of 7, this roll yields 0 to 6, so the
-                                    // clamp below never changes the value.
-                                    i = Random.Range(0, 7);
+                                    // As in the other cases, this roll yields 0 to 7.
+                                    i = Random.Range(0, 8);
                                     if (i >= 7)
                                     {
                                         i = 7;
@@ -429,6 +429,7 @@ public class Enemy : MonoBehaviour
                 EnemyAnim.SetFloat("Right",-1);
                 //玩家受伤
                 moves.Hps -= 0.01f;
+                return;
                 
             }else
             //在4-8范围区域时 追踪玩家状态
@@ -694,6 +695,7 @@ public class Enemy : MonoBehaviour
                 EnemyAnim.SetFloat("Right",-1);
                 // Same 0.01 per frame drain as the other groups.
                 moves.Hps -= 0.01f;
+                return;
                 
             }else
             //在4-8范围区域时 追踪玩家状态
