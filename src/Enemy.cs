@@ -18,7 +18,7 @@ public class Enemy : MonoBehaviour
     /// </summary>
     private GameObject Player; 
 
-    private NavMeshAgent Enemys;//NavMeshAgent 导航网格代理
+    private NavMeshAgent EnemyAgent;//NavMeshAgent 导航网格代理
 
     public Transform[] NavTiranfrom;//List导航点
 
@@ -36,13 +36,13 @@ public class Enemy : MonoBehaviour
     /// <summary>
     /// Set to true when the player enters chase range, but nothing in this class reads it back.
     /// </summary>
-    private bool IsPlayer = false;
+    private bool FoundPlayer = false;
     
     /// <summary>
     /// Group selector. It starts at 1 and is overwritten every frame from the tag, so a tag change
     /// takes effect on the next frame.
     /// </summary>
-    private int _Ipos = 1;//敌人循环控制
+    private int WaypointGroup = 1;//敌人循环控制
 
     /// <summary>
     /// Current waypoint for the "_GruntHP" group. It starts at 8 so the first frame already targets
@@ -65,7 +65,7 @@ public class Enemy : MonoBehaviour
     void Awake()
     {
         // NavMeshAgent and Animator must sit on the same GameObject as this script.
-        Enemys=GetComponent<NavMeshAgent>();//将敌人赋值给Enemys
+        EnemyAgent=GetComponent<NavMeshAgent>();//将敌人赋值给EnemyAgent
 
         EnemyAnim=GetComponent<Animator>();//将Animator给EnemyAnim;
         
@@ -104,14 +104,14 @@ public class Enemy : MonoBehaviour
         // the frame the enemy dies.
         if (transform.tag == "Grunt")//对Grunt标签敌人赋值
         {
-            _Ipos = 3;
+            WaypointGroup = 3;
         }
 
         // If both tag checks could match, this later one would win, but a single tag can match
         // only one.
         if (transform.tag == "_GruntHP")//对_GruntHP标签敌人赋值
         {
-            _Ipos = 2;
+            WaypointGroup = 2;
         }
 
         // The enemy is dead once Hp drops to zero or below. Returning here stops all movement,
@@ -127,7 +127,7 @@ public class Enemy : MonoBehaviour
     // All range tests below compare only x and z separately, so they form squares on the ground
     // and ignore height. For example, dx = 2 and dz = 2 counts as "within 2.1" even though the
     // true distance is about 2.83.
-    switch (_Ipos)
+    switch (WaypointGroup)
     {
         // Default group. The player is attacked inside the 2.1 square, chased inside the 8 square,
         // and otherwise the enemy patrols waypoints 0 to 7.
@@ -141,7 +141,7 @@ public class Enemy : MonoBehaviour
                 //玩家 碰撞失效
                 Player.GetComponent<Rigidbody>().isKinematic = true;
                //敌人设置 目的地 为玩家位置
-                Enemys.destination = Player.transform.position;
+                EnemyAgent.destination = Player.transform.position;
                 //Animator 里面的 动画参数 Idle播放 怪物 站在原地举起双手攻击
                 EnemyAnim.SetFloat("Run",-1);
                 // Like the chase branch, this one returns, so the waypoint arrival check below
@@ -160,15 +160,15 @@ public class Enemy : MonoBehaviour
                 Player.transform.position.z - transform.position.z > -8f)
             {
                 //发现玩家为true 追踪玩家
-                IsPlayer = true;
+                FoundPlayer = true;
                 //播放Blend Tree
                 EnemyAnim.SetFloat("Run",1);
                 // Run blend values while chasing.
                 EnemyAnim.SetFloat("Right",1);
                 //跑向目的地 玩家位置
-                Enemys.destination = Player.transform.position;
+                EnemyAgent.destination = Player.transform.position;
                 //速度加快
-                Enemys.speed = 4f;
+                EnemyAgent.speed = 4f;
                 // Returning here skips the waypoint arrival check, so the enemy never rolls a new
                 // waypoint while it is chasing.
                 return;
@@ -179,10 +179,10 @@ public class Enemy : MonoBehaviour
                 // patrol branch. The attack branch above is the one that sets it kinematic.
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 //敌人去往自己的目的地（NavTiranfrom）
-                Enemys.destination = NavTiranfrom[i].transform.position;
+                EnemyAgent.destination = NavTiranfrom[i].transform.position;
                 // Patrol speed 2.5 versus chase speed 4. Both are set every frame, so Inspector
                 // values for speed are overwritten.
-                Enemys.speed = 2.5f;
+                EnemyAgent.speed = 2.5f;
                 EnemyAnim.SetFloat("Run",0);
                 EnemyAnim.SetFloat("Right",0);
             }
@@ -205,7 +205,7 @@ public class Enemy : MonoBehaviour
                 switch (i)
                 {
                     case 0:
-                        Enemys.destination = NavTiranfrom[0].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[0].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -238,7 +238,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same as case 0 for waypoint 1.
                     case 1:
-                        Enemys.destination = NavTiranfrom[1].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[1].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -264,7 +264,7 @@ public class Enemy : MonoBehaviour
                         break;
                         // Same pattern for waypoint 2.
                         case 2:
-                            Enemys.destination = NavTiranfrom[2].transform.position;
+                            EnemyAgent.destination = NavTiranfrom[2].transform.position;
                             EnemyAnim.SetFloat("Run",0);
                             EnemyAnim.SetFloat("Right",0);
 
@@ -289,7 +289,7 @@ public class Enemy : MonoBehaviour
                             break;
                         // Same pattern for waypoint 3.
                         case 3:
-                            Enemys.destination = NavTiranfrom[3].transform.position;
+                            EnemyAgent.destination = NavTiranfrom[3].transform.position;
                             EnemyAnim.SetFloat("Run",0);
                             EnemyAnim.SetFloat("Right",0);
 
@@ -314,7 +314,7 @@ public class Enemy : MonoBehaviour
                             break;
                         // Same pattern for waypoint 4.
                         case 4:
-                            Enemys.destination = NavTiranfrom[4].transform.position;
+                            EnemyAgent.destination = NavTiranfrom[4].transform.position;
                             EnemyAnim.SetFloat("Run",0);
                             EnemyAnim.SetFloat("Right",0);
 
@@ -339,7 +339,7 @@ public class Enemy : MonoBehaviour
                             break;
                         // Same pattern for waypoint 5.
                         case 5:
-                            Enemys.destination = NavTiranfrom[5].transform.position;
+                            EnemyAgent.destination = NavTiranfrom[5].transform.position;
                             EnemyAnim.SetFloat("Run",0);
                             EnemyAnim.SetFloat("Right",0);
 
@@ -363,7 +363,7 @@ public class Enemy : MonoBehaviour
                             break;
                         // Same pattern for waypoint 6.
                         case 6:
-                            Enemys.destination = NavTiranfrom[6].transform.position;
+                            EnemyAgent.destination = NavTiranfrom[6].transform.position;
                             EnemyAnim.SetFloat("Run",0);
                             EnemyAnim.SetFloat("Right",0);
 
@@ -387,7 +387,7 @@ public class Enemy : MonoBehaviour
                             break;
                         // Same pattern for waypoint 7.
                         case 7:
-                            Enemys.destination = NavTiranfrom[7].transform.position;
+                            EnemyAgent.destination = NavTiranfrom[7].transform.position;
                             EnemyAnim.SetFloat("Run",0);
                             EnemyAnim.SetFloat("Right",0);
 
@@ -423,7 +423,7 @@ public class Enemy : MonoBehaviour
                 Player.transform.position.z - transform.position.z > -2.1f)
             {
                 // Unlike the default group, this attack does not touch the player's Rigidbody.
-                Enemys.destination = Player.transform.position;
+                EnemyAgent.destination = Player.transform.position;
                 //播放动画
                 EnemyAnim.SetFloat("Run",-1);
                 EnemyAnim.SetFloat("Right",-1);
@@ -439,23 +439,23 @@ public class Enemy : MonoBehaviour
                 Player.transform.position.z - transform.position.z > -8f)
             {
                 //发现玩家为true 追踪玩家
-                IsPlayer = true;
+                FoundPlayer = true;
                 //播放Blend Tree
                 EnemyAnim.SetFloat("Run",1);
                 EnemyAnim.SetFloat("Right",1);
                 //跑向目的地 玩家位置
-                Enemys.destination = Player.transform.position;
+                EnemyAgent.destination = Player.transform.position;
                 //速度加快
-                Enemys.speed = 4f;
+                EnemyAgent.speed = 4f;
                 // As in the default group, returning here skips the arrival check while chasing.
                 return;
             }
             else//敌人不追踪
             {
                 //敌人去往自己的目的地（NavTiranfrom）
-                Enemys.destination = NavTiranfrom[t].transform.position;
+                EnemyAgent.destination = NavTiranfrom[t].transform.position;
                 // Patrol speed for this group.
-                Enemys.speed = 2.5f;
+                EnemyAgent.speed = 2.5f;
                 EnemyAnim.SetFloat("Run",0);
                 EnemyAnim.SetFloat("Right",0);
             }
@@ -479,7 +479,7 @@ public class Enemy : MonoBehaviour
                     // Walks to the rolled waypoint and rerolls it if the player is far away and
                     // the waypoint is already within 2.1.
                     case 8:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -505,7 +505,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 9.
                     case 9:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -529,7 +529,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 10.
                     case 10:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -554,7 +554,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 11.
                     case 11:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -579,7 +579,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 12.
                     case 12:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -604,7 +604,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 13.
                     case 13:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -628,7 +628,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 14.
                     case 14:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -654,7 +654,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 15.
                     case 15:
-                        Enemys.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -690,7 +690,7 @@ public class Enemy : MonoBehaviour
                 Player.transform.position.z - transform.position.z > -2.1f)
             {
                 // This attack also leaves the player's Rigidbody unchanged.
-                Enemys.destination = Player.transform.position;
+                EnemyAgent.destination = Player.transform.position;
                 EnemyAnim.SetFloat("Run",-1);
                 EnemyAnim.SetFloat("Right",-1);
                 // Same 0.01 per frame drain as the other groups.
@@ -705,23 +705,23 @@ public class Enemy : MonoBehaviour
                 Player.transform.position.z - transform.position.z > -8f)
             {
                 //发现玩家为true 追踪玩家
-                IsPlayer = true;
+                FoundPlayer = true;
                 //播放Blend Tree
                 EnemyAnim.SetFloat("Run",1);
                 EnemyAnim.SetFloat("Right",1);
                 //跑向目的地 玩家位置
-                Enemys.destination = Player.transform.position;
+                EnemyAgent.destination = Player.transform.position;
                 //速度加快
-                Enemys.speed = 4f;
+                EnemyAgent.speed = 4f;
                 // Chasing skips the arrival check here too.
                 return;
             }
             else//敌人不追踪
             {
                 //敌人去往自己的目的地（NavTiranfrom）
-                Enemys.destination = NavTiranfrom[s].transform.position;
+                EnemyAgent.destination = NavTiranfrom[s].transform.position;
                 // Patrol speed for this group.
-                Enemys.speed = 2.5f;
+                EnemyAgent.speed = 2.5f;
                 EnemyAnim.SetFloat("Run",0);
                 EnemyAnim.SetFloat("Right",0);
             }
@@ -746,7 +746,7 @@ public class Enemy : MonoBehaviour
                     // Walks to waypoint 16 and rerolls it when the player is outside the 8 square
                     // and the waypoint is already within 2.1.
                     case 16:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -770,7 +770,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 17.
                     case 17:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -792,7 +792,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 18.
                     case 18:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -814,7 +814,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 19.
                     case 19:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -836,7 +836,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 20.
                     case 20:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -858,7 +858,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 21.
                     case 21:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -880,7 +880,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 22.
                     case 22:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -902,7 +902,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 23.
                     case 23:
-                        Enemys.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -924,8 +924,8 @@ public class Enemy : MonoBehaviour
                         break;
                 }
             }
-            // Ends the "Grunt" group. Any _Ipos value other than 1, 2 or 3 would fall through the
-            // switch and do nothing.
+            // Ends the "Grunt" group. Any WaypointGroup value other than 1, 2 or 3 would fall
+            // through the switch and do nothing.
             break;
     }
     }
