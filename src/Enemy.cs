@@ -48,19 +48,19 @@ public class Enemy : MonoBehaviour
     /// Current waypoint for the "_GruntHP" group. It starts at 8 so the first frame already targets
     /// that group.
     /// </summary>
-    private int t = 8;//当前敌人位置
+    private int GruntHPWaypoint = 8;//当前敌人位置
 
     /// <summary>
     /// Current waypoint for the "Grunt" group. It starts at 16 so the first frame already targets
     /// that group.
     /// </summary>
-    private int s = 16;//当前敌人位置
+    private int GruntWaypoint = 16;//当前敌人位置
 
     /// <summary>
     /// Current waypoint for the default group. It starts at 0 because it is a field with no
     /// initialiser.
     /// </summary>
-    private int i;//当前敌人位置
+    private int DefaultWaypoint;//当前敌人位置
     
     void Awake()
     {
@@ -179,7 +179,7 @@ public class Enemy : MonoBehaviour
                 // patrol branch. The attack branch above is the one that sets it kinematic.
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 //敌人去往自己的目的地（NavTiranfrom）
-                EnemyAgent.destination = NavTiranfrom[i].transform.position;
+                EnemyAgent.destination = NavTiranfrom[DefaultWaypoint].transform.position;
                 // Patrol speed 2.5 versus chase speed 4. Both are set every frame, so Inspector
                 // values for speed are overwritten.
                 EnemyAgent.speed = 2.5f;
@@ -188,21 +188,21 @@ public class Enemy : MonoBehaviour
             }
         
             //入股碰撞范围为4f时
-            if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+            if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
             {
                 //随机在组里转换位置循环
-                i = Random.Range(0, 8);
+                DefaultWaypoint = Random.Range(0, 8);
                 // Random.Range with integers excludes the upper bound, so the result is already 0
                 // to 7 and this clamp only guards the top index.
-                if (i>=7)
+                if (DefaultWaypoint>=7)
                 {
-                    i = 7;
+                    DefaultWaypoint = 7;
                 }
                 // Each case sends the agent to the newly rolled waypoint and sets the walk values.
-                switch (i)
+                switch (DefaultWaypoint)
                 {
                     case 0:
                         EnemyAgent.destination = NavTiranfrom[0].transform.position;
@@ -218,18 +218,18 @@ public class Enemy : MonoBehaviour
                        {
                            // If the newly rolled waypoint is also already within reach, the enemy
                            // rolls once more so it doesn't settle on a point it is standing on.
-                           if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                               && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                               && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                               && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                           if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                               && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                               && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                               && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                            {
                                // This roll is not followed by another destination assignment. The
                                // new index takes effect through the patrol branch on the next
                                // frame.
-                               i = Random.Range(0, 8);
-                               if (i >= 7)
+                               DefaultWaypoint = Random.Range(0, 8);
+                               if (DefaultWaypoint >= 7)
                                {
-                                   i = 7;
+                                   DefaultWaypoint = 7;
                                }
                            }
  
@@ -249,15 +249,15 @@ public class Enemy : MonoBehaviour
                         {
                             // This reroll tests the waypoint just picked against the enemy's
                             // current position.
-                            if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                i = Random.Range(0, 8);
-                                if (i >= 7)
+                                DefaultWaypoint = Random.Range(0, 8);
+                                if (DefaultWaypoint >= 7)
                                 {
-                                    i = 7;
+                                    DefaultWaypoint = 7;
                                 }
                             }
                         }
@@ -273,15 +273,15 @@ public class Enemy : MonoBehaviour
                                Player.transform.position.z - transform.position.z >= 8f ||
                                Player.transform.position.z - transform.position.z <= -8f)
                            {
-                               if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                                   && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                                   && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                                   && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                               if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                                {
-                                   i = Random.Range(0, 8);
-                                   if (i >= 7)
+                                   DefaultWaypoint = Random.Range(0, 8);
+                                   if (DefaultWaypoint >= 7)
                                    {
-                                       i = 7;
+                                       DefaultWaypoint = 7;
                                    }
                                }
  
@@ -298,15 +298,15 @@ public class Enemy : MonoBehaviour
                                 Player.transform.position.z - transform.position.z >= 8f ||
                                 Player.transform.position.z - transform.position.z <= -8f)
                             {
-                                if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                                    && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                                    && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                                    && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                                if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                                 {
-                                    i = Random.Range(0, 8);
-                                    if (i >= 7)
+                                    DefaultWaypoint = Random.Range(0, 8);
+                                    if (DefaultWaypoint >= 7)
                                     {
-                                        i = 7;
+                                        DefaultWaypoint = 7;
                                     }
                                 }
  
@@ -323,16 +323,16 @@ public class Enemy : MonoBehaviour
                                 Player.transform.position.z - transform.position.z >= 8f ||
                                 Player.transform.position.z - transform.position.z <= -8f)
                             {
-                                if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                                    && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                                    && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                                    && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                                if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                                     {
                                     // As in the other cases, this roll yields 0 to 7.
-                                    i = Random.Range(0, 8);
-                                    if (i >= 7)
+                                    DefaultWaypoint = Random.Range(0, 8);
+                                    if (DefaultWaypoint >= 7)
                                     {
-                                        i = 7;
+                                        DefaultWaypoint = 7;
                                     }
                                     }
                             }
@@ -348,15 +348,15 @@ public class Enemy : MonoBehaviour
                                Player.transform.position.z - transform.position.z >= 8f ||
                                Player.transform.position.z - transform.position.z <= -8f)
                            {
-                               if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                                   && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                                   && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                                   && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                               if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                                {
-                                   i = Random.Range(0, 8);
-                                   if (i >= 7)
+                                   DefaultWaypoint = Random.Range(0, 8);
+                                   if (DefaultWaypoint >= 7)
                                    {
-                                       i = 7;
+                                       DefaultWaypoint = 7;
                                    }
                                }
                            }
@@ -372,15 +372,15 @@ public class Enemy : MonoBehaviour
                                Player.transform.position.z - transform.position.z >= 8f ||
                                Player.transform.position.z - transform.position.z <= -8f)
                            {
-                               if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                                   && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                                   && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                                   && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                               if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                                   && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                                {
-                                   i = Random.Range(0, 8);
-                                   if (i >= 7)
+                                   DefaultWaypoint = Random.Range(0, 8);
+                                   if (DefaultWaypoint >= 7)
                                    {
-                                       i = 7;
+                                       DefaultWaypoint = 7;
                                    }
                                }
                            }
@@ -396,15 +396,15 @@ public class Enemy : MonoBehaviour
                                 Player.transform.position.z - transform.position.z >= 8f ||
                                 Player.transform.position.z - transform.position.z <= -8f)
                             {
-                                if (NavTiranfrom[i].transform.position.x - transform.position.x < 2.1f
-                                    && NavTiranfrom[i].transform.position.x - transform.position.x > -2.1f
-                                    && NavTiranfrom[i].transform.position.z - transform.position.z < 2.1f
-                                    && NavTiranfrom[i].transform.position.z - transform.position.z > -2.1f)
+                                if (NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x < 2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.x - transform.position.x > -2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z < 2.1f
+                                    && NavTiranfrom[DefaultWaypoint].transform.position.z - transform.position.z > -2.1f)
                                 {
-                                    i = Random.Range(0, 8);
-                                    if (i >= 7)
+                                    DefaultWaypoint = Random.Range(0, 8);
+                                    if (DefaultWaypoint >= 7)
                                     {
-                                        i = 7;
+                                        DefaultWaypoint = 7;
                                     }
                                 }
                             }
@@ -415,7 +415,7 @@ public class Enemy : MonoBehaviour
             // Ends the default group. The waypoint index is kept for the next frame.
             break;
         // "_GruntHP" group. It behaves like the default group but patrols waypoints 8 to 15
-        // through t.
+        // through GruntHPWaypoint.
         case 2:
             if (Player.transform.position.x - transform.position.x < 2.1f &&
                 Player.transform.position.x - transform.position.x > -2.1f &&
@@ -453,7 +453,7 @@ public class Enemy : MonoBehaviour
             else//敌人不追踪
             {
                 //敌人去往自己的目的地（NavTiranfrom）
-                EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                 // Patrol speed for this group.
                 EnemyAgent.speed = 2.5f;
                 EnemyAnim.SetFloat("Run",0);
@@ -461,25 +461,26 @@ public class Enemy : MonoBehaviour
             }
         
             //入股碰撞范围为4f时
-            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
             {
                 //随机在组里转换位置循环
-                t = Random.Range(8, 16);
-                // Random.Range(8, 16) yields 8 to 15, so t stays inside this group's cases.
-                if (t>=15)
+                GruntHPWaypoint = Random.Range(8, 16);
+                // Random.Range(8, 16) yields 8 to 15, so GruntHPWaypoint stays inside this group's
+                // cases.
+                if (GruntHPWaypoint>=15)
                 {
-                    t = 15;
+                    GruntHPWaypoint = 15;
                 }
                 // The cases for 8 to 15 are identical apart from the index they read.
-                switch (t)
+                switch (GruntHPWaypoint)
                 {
                     // Walks to the rolled waypoint and rerolls it if the player is far away and
                     // the waypoint is already within 2.1.
                     case 8:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -488,16 +489,17 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                // The new t is used as the destination from the next frame on.
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                // The new GruntHPWaypoint is used as the destination from the next
+                                // frame on.
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
  
@@ -505,7 +507,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 9.
                     case 9:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -514,22 +516,22 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
                         }
                         break;
                     // Same pattern for waypoint 10.
                     case 10:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -538,15 +540,15 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
  
@@ -554,7 +556,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 11.
                     case 11:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -563,15 +565,15 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
  
@@ -579,7 +581,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 12.
                     case 12:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -588,15 +590,15 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
  
@@ -604,7 +606,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 13.
                     case 13:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -613,22 +615,22 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
                         }
                         break;
                     // Same pattern for waypoint 14.
                     case 14:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -637,15 +639,15 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
  
@@ -654,7 +656,7 @@ public class Enemy : MonoBehaviour
                         break;
                     // Same pattern for waypoint 15.
                     case 15:
-                        EnemyAgent.destination = NavTiranfrom[t].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntHPWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -663,15 +665,15 @@ public class Enemy : MonoBehaviour
                             Player.transform.position.z - transform.position.z >= 8f ||
                             Player.transform.position.z - transform.position.z <= -8f)
                         {
-                            if (NavTiranfrom[t].transform.position.x - transform.position.x < 2.1f
-                                && NavTiranfrom[t].transform.position.x - transform.position.x > -2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z < 2.1f
-                                && NavTiranfrom[t].transform.position.z - transform.position.z > -2.1f)
+                            if (NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.x - transform.position.x > -2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z < 2.1f
+                                && NavTiranfrom[GruntHPWaypoint].transform.position.z - transform.position.z > -2.1f)
                             {
-                                t = Random.Range(8, 16);
-                                if (t >= 15)
+                                GruntHPWaypoint = Random.Range(8, 16);
+                                if (GruntHPWaypoint >= 15)
                                 {
-                                    t = 15;
+                                    GruntHPWaypoint = 15;
                                 }
                             }
 
@@ -682,7 +684,7 @@ public class Enemy : MonoBehaviour
             }
             // Ends the "_GruntHP" group.
             break;
-        // "Grunt" group. It patrols through s, which starts at 16.
+        // "Grunt" group. It patrols through GruntWaypoint, which starts at 16.
         case 3:
             if (Player.transform.position.x - transform.position.x < 2.1f &&
                 Player.transform.position.x - transform.position.x > -2.1f &&
@@ -719,7 +721,7 @@ public class Enemy : MonoBehaviour
             else//敌人不追踪
             {
                 //敌人去往自己的目的地（NavTiranfrom）
-                EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                 // Patrol speed for this group.
                 EnemyAgent.speed = 2.5f;
                 EnemyAnim.SetFloat("Run",0);
@@ -727,26 +729,26 @@ public class Enemy : MonoBehaviour
             }
         
             //入股碰撞范围为4f时
-            if (NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f
-                && NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f
-                && NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f
-                && NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+            if (NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f
+                && NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f
+                && NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f
+                && NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
             {
                 //随机在组里转换位置循环
-                s = Random.Range(16, 24);
+                GruntWaypoint = Random.Range(16, 24);
                 // Random.Range(16, 24) yields 16 to 23, the cases of the switch below.
-                if (s>=23)
+                if (GruntWaypoint>=23)
                 {
-                    s = 23;
+                    GruntWaypoint = 23;
                 }
                 // The cases below join the player-far test and the waypoint-near test in a single
                 // condition. The result is the same as the nested ifs used in the other groups.
-                switch (s)
+                switch (GruntWaypoint)
                 {
                     // Walks to waypoint 16 and rerolls it when the player is outside the 8 square
                     // and the waypoint is already within 2.1.
                     case 16:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -754,23 +756,23 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            // The rerolled s is used from the next frame on through the patrol
-                            // branch.
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            // The rerolled GruntWaypoint is used from the next frame on through the
+                            // patrol branch.
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
                     // Same pattern for waypoint 17.
                     case 17:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -778,21 +780,21 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
                     // Same pattern for waypoint 18.
                     case 18:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -800,21 +802,21 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
                     // Same pattern for waypoint 19.
                     case 19:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -822,21 +824,21 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
                     // Same pattern for waypoint 20.
                     case 20:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -844,21 +846,21 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
                     // Same pattern for waypoint 21.
                     case 21:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -866,21 +868,21 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
                     // Same pattern for waypoint 22.
                     case 22:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -888,21 +890,21 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
                     // Same pattern for waypoint 23.
                     case 23:
-                        EnemyAgent.destination = NavTiranfrom[s].transform.position;
+                        EnemyAgent.destination = NavTiranfrom[GruntWaypoint].transform.position;
                         EnemyAnim.SetFloat("Run",0);
                         EnemyAnim.SetFloat("Right",0);
 
@@ -910,15 +912,15 @@ public class Enemy : MonoBehaviour
                              Player.transform.position.x - transform.position.x <= -8f ||
                              Player.transform.position.z - transform.position.z >= 8f ||
                              Player.transform.position.z - transform.position.z <= -8f) &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x < 2.1f &&
-                             NavTiranfrom[s].transform.position.x - transform.position.x > -2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z < 2.1f &&
-                             NavTiranfrom[s].transform.position.z - transform.position.z > -2.1f)
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.x - transform.position.x > -2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z < 2.1f &&
+                             NavTiranfrom[GruntWaypoint].transform.position.z - transform.position.z > -2.1f)
                         {
-                            s = Random.Range(16, 24);
-                            if (s >= 23)
+                            GruntWaypoint = Random.Range(16, 24);
+                            if (GruntWaypoint >= 23)
                             {
-                                s = 23;
+                                GruntWaypoint = 23;
                             }
                         }
                         break;
